@@ -68,7 +68,7 @@ INSERT INTO ZZCAPTION VALUES
     ('UID02808B', 'lbl_ZZLOOKUP_ANY_COLUMN', 'Any column'), ('', 'lbl_Date_Column_Title', 'yyyy-mm-dd'),
     ('', 'lbl_BTN_FIRST', 'First'), ('', 'lbl_BTN_PREV', 'Previous'), ('', 'lbl_BTN_NEXT', 'Next'), ('', 'lbl_BTN_LAST', 'Last'),
     ('', 'lbl_BTN_NEW', 'New'), ('', 'lbl_BTN_EDIT', 'Edit'), ('', 'lbl_BTN_DELETE', 'Delete'), ('', 'lbl_BTN_SAVE', 'Save'),
-    ('', 'lbl_BTN_CANCEL', 'Cancel'), ('', 'lbl_BTN_RECEIPTS', 'Receipts'), ('', 'lbl_BTN_ATTACH', 'Attachments'), ('', 'lbl_BTN_PRINT', 'Print'),
+    ('', 'lbl_BTN_CANCEL', 'Cancel'), ('', 'lbl_BTN_RECEIPTS', 'Receipts'), ('', 'lbl_BTN_ATTACH', 'Attachments'), ('', 'lbl_BTN_PRINT', 'Print'), ('', 'lbl_BTN_FIND', 'Find'),
     ('', 'DataMiss', 'is required'), ('', 'DataNotFd', 'not found'), ('', 'DataExist', 'already exists'),
     ('', 'DataEOF', 'No further line'), ('', 'DataBOF', 'No earlier line'), ('', 'DataBlank', 'No line'),
     ('', 'INVALID', 'is below the quantity already received'), ('', 'NotAccessRight', 'You have no right to see this panel'),

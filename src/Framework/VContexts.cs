@@ -39,7 +39,12 @@ namespace Ixlelin.Framework
 
         public bool getBoolean(string cName)
         {
-            string cValue = getValue(cName).Trim().ToUpperInvariant();
+            return IsTrue(getValue(cName));
+        }
+
+        public static bool IsTrue(string cValue)
+        {
+            cValue = (cValue ?? "").Trim().ToUpperInvariant();
             return cValue == "YES" || cValue == "Y" || cValue == "TRUE" || cValue == "1";
         }
 

@@ -14,7 +14,7 @@ namespace Ixlelin.Framework.Business
         public List<AttributeMapping> AttributeMappings { get; } = new List<AttributeMapping>();
         public string SQLStatement { get; private set; } = "";
 
-        private static string Column(string cColumn)
+        public static string Column(string cColumn)
         {
             return "\"" + cColumn.Replace("\"", "\"\"").Replace(".", "\".\"") + "\"";
         }

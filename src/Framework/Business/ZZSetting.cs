@@ -12,9 +12,7 @@ namespace Ixlelin.Framework.Business
         {
             VContexts objRow = VContexts.QueryFirst(Trans, "SELECT SETTING_VALUE FROM ZZSETTING WHERE SETTING_NAME = " + VContexts.Quote(cName)
                 + " AND LOGON_ID IN ('', " + VContexts.Quote(ZZLOGON_ID) + ") ORDER BY LOGON_ID DESC");
-            VContexts objValue = new VContexts();
-            objValue["V"] = objRow.Count > 0 ? objRow.getValue("SETTING_VALUE") : cDefault;
-            return objValue.getBoolean("V");
+            return VContexts.IsTrue(objRow.Count > 0 ? objRow.getValue("SETTING_VALUE") : cDefault);
         }
     }
 }
