@@ -33,7 +33,7 @@ namespace Ixlelin.Framework.UI
 
         public void OnInit(HttpContext objHttpContext)
         {
-            string cPage = objHttpContext.Request.Form[Name + "_PAGE"] ?? objHttpContext.Request.QueryString[Name + "_PAGE"];
+            string cPage = ZZGeneral.XRequest(objHttpContext.Request, Name + "_PAGE");
             if (cPage != null)
             {
                 VIEW_STATUS["PAGE"] = cPage;

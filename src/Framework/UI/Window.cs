@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using Dot.StreamObject;
+using Ixlelin.Framework.Util;
 
 namespace Ixlelin.Framework.UI
 {
@@ -76,7 +77,7 @@ function RefreshData(code, mode, field) {
         {
             HttpRequest objRequest = objHttpContext.Request;
             _Action = objRequest.Path;
-            Func<string, string, string> fnPosted = (cName, cCurrent) => objRequest.Form[cName] ?? objRequest.QueryString[cName] ?? cCurrent;
+            Func<string, string, string> fnPosted = (cName, cCurrent) => ZZGeneral.XRequest(objRequest, cName) ?? cCurrent;
             foreach (XForm objForm in _Forms)
             {
                 objForm.Objects.ForEach(objField => objField.Text = fnPosted(objField.Name, objField.Text));

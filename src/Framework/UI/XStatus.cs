@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Web;
+using Ixlelin.Framework.Util;
 
 namespace Ixlelin.Framework.UI
 {
@@ -21,7 +22,7 @@ namespace Ixlelin.Framework.UI
             {
                 if (!Values.ContainsKey(cName))
                 {
-                    Values[cName] = _Request == null ? "" : _Request.Form[cName] ?? _Request.QueryString[cName] ?? "";
+                    Values[cName] = _Request == null ? "" : ZZGeneral.XRequest(_Request, cName) ?? "";
                 }
                 return Values[cName];
             }

@@ -16,11 +16,13 @@ namespace Ixlelin.Framework.Util
         public static string XRequest(string cName)
         {
             HttpContext objContext = HttpContext.Current;
-            if (objContext == null)
-            {
-                return "";
-            }
-            return objContext.Request.Form[cName] ?? objContext.Request.QueryString[cName] ?? "";
+            return objContext == null ? "" : XRequest(objContext.Request, cName) ?? "";
+        }
+
+        /// A value of a request (posted form first, then the URL), null if none.
+        public static string XRequest(HttpRequest objRequest, string cName)
+        {
+            return objRequest.Form[cName] ?? objRequest.QueryString[cName];
         }
 
         public static string Base64Encoder(string cText)
