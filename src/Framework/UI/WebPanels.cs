@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Text;
 using System.Web;
 using Ixlelin.Framework.Util;
 
@@ -48,15 +47,13 @@ namespace Ixlelin.Framework.UI
 
         public VContexts getVContexts(string cUID_CODE, string cKey)
         {
+            Spliter spValues = new Spliter(this[cUID_CODE, cKey]);
+            spValues.DecodeBase64 = true;
+            spValues.Split();
             VContexts objValues = new VContexts();
-            foreach (string cPart in this[cUID_CODE, cKey].Split('|'))
+            foreach (string cName in spValues.Names)
             {
-                string cPair = cPart == "" ? "" : Encoding.UTF8.GetString(System.Convert.FromBase64String(cPart));
-                int nAt = cPair.IndexOf('=');
-                if (nAt > 0)
-                {
-                    objValues[cPair.Substring(0, nAt)] = cPair.Substring(nAt + 1);
-                }
+                objValues[cName] = spValues[cName];
             }
             return objValues;
         }

@@ -44,6 +44,11 @@ namespace Ixlelin.Framework.Util
             }
         }
 
+        public IEnumerable<string> Names
+        {
+            get { return _Values.Keys; }
+        }
+
         public string this[string cName]
         {
             get
