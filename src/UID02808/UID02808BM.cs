@@ -497,7 +497,7 @@ ZZTrace.Debug (ZFILE_NAME, "PARTBLM" + objEntityContainer.Count);
             LDict.Make();
             QueryRows DataOrigin = new QueryRows(Trans);
             DataOrigin.CommandText = LDict.SQLStatement;
-            DataOrigin.Top = 10;
+            DataOrigin.Top = objEventArgs.Top + 1;
             DataOrigin.Open();
             Wxf ArrWxf = new Wxf();
             ArrWxf.XDeclareStart();
@@ -1029,6 +1029,8 @@ ZZTrace.Debug (ZFILE_NAME, "PARTBLM" + objEntityContainer.Count);
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals ("PO_DT", _Entity.PO_DT);
 
+            _DataPermission.TABLE_NAME = "PORDTLM";
+            _DataPermission.DataAccessRight();
             _DataPermission.UpdateCondition (objCondition);
 
             EntityObject oPO_DT = Trans.RetrieveEntity (objRetrieveEntity);

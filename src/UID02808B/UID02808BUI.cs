@@ -65,7 +65,7 @@ cLookupColumns = cLookupColumns + ";PORDTLM.PO_DT_RMKS";
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID02808BV.ZZLookup;
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "PO_DT";
                     _UID02808BV.ZZPanels["UID02808B", "lookup"] = _UID02808BV.ZZLookup;
-                    _UID02808BV.ZZPanels["UID02808B", "column"] = _UID02808BV.ZZLookup;
+                    _UID02808BV.ZZPanels["UID02808B", "column"] = _UID02808BV.ZZWebOption;
                 }
             }
             else if (cDefined_Code == "PICKUP")
@@ -243,6 +243,7 @@ oObject.PO_NO = _UID02808BV.ZZPanels["UID02808A", "XPO_NO"];
             }
             catch (Exception ex)
             {
+                _UID02808BV.Exceptions.Add(new LogisticException("UID02808B", ex.Message, ""));
                 ZZTrace.Error(ZFILE_NAME, ex);
                 
                 try

@@ -81,6 +81,14 @@ namespace Ixlelin.Tests
             Assert.Equal("PO20260010003", _Page["Txt_PORDTLM_PO_DT"]);
             Assert.Equal(new[] { "PO20260010003" }, _Page.GridKeys);
 
+            _Page.Open("LB-ADMIN", "PO2026001");
+            _Page.Fields.Remove("Txt_Quick_Field");
+            _Page["Txt_Quick_Data"] = "PO20260010002";
+            _Page.Post("RETRIEVE;LOOKUP", "VIEW");
+            _Page.Post("RETRIEVE;ACTIVETAB", "VIEW");
+            Assert.Equal("PO20260010002", _Page["Txt_PORDTLM_PO_DT"]);
+            Assert.Equal("", _Page["ZZP.UID02808B.column"]);
+
             TestDatabase.Scalar(_Db, "UPDATE ZZSETTING SET SETTING_VALUE = 'YES' WHERE SETTING_NAME = 'ZZLOOKUP_ANY_COLUMN'");
             _Page.Open("LB-ADMIN", "PO2026001");
             Assert.Equal("ZZLOOKUP_ANY_COLUMN", _Page["Txt_Quick_Field"]);
