@@ -1030,7 +1030,6 @@ ZZTrace.Debug (ZFILE_NAME, "PARTBLM" + objEntityContainer.Count);
             objCondition.Equals ("PO_DT", _Entity.PO_DT);
 
             _DataPermission.TABLE_NAME = "PORDTLM";
-            _DataPermission.DataAccessRight();
             _DataPermission.UpdateCondition (objCondition);
 
             EntityObject oPO_DT = Trans.RetrieveEntity (objRetrieveEntity);
