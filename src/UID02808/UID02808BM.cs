@@ -484,56 +484,54 @@ ZZTrace.Debug (ZFILE_NAME, "PARTBLM" + objEntityContainer.Count);
                     (new LogisticException("UID02808B", "NotAccessRight", ""));
                 return _Entity;
             }
-            ZZSQLStatement CQLArray = new ZZSQLStatement();
-            CQLArray.Trans = Trans;
-            CQLArray.UID_CODE = "UID02808B";
-            CQLArray.ZZLiveBlock = this.ZZLiveBlock;
-            CQLArray.Restrict = objEventArgs.Top + 1;
-            CQLArray.Process("QID02808B");
-            ZZQLite LDict = CQLArray.oZZQLite;
-            LDict.AddXWhereClause("", objEventArgs.Data["T1"], objEventArgs.Data["V1"]);
-            LDict.AddXWhereClause("", objEventArgs.Data["T2"], objEventArgs.Data["V2"]);
-            LDict.AddXWhereClause("", objEventArgs.Data["T3"], objEventArgs.Data["V3"]);
-            LDict.Make();
-            QueryRows DataOrigin = new QueryRows(Trans);
-            DataOrigin.CommandText = LDict.SQLStatement;
-            DataOrigin.Top = objEventArgs.Top + 1;
-            DataOrigin.Open();
-            Wxf ArrWxf = new Wxf();
-            ArrWxf.XDeclareStart();
-            foreach (AttributeMapping ay in LDict.AttributeMappings)
+            ZZSQLStatement objSQLStatement = new ZZSQLStatement();
+            objSQLStatement.Trans = Trans;
+            objSQLStatement.UID_CODE = "UID02808B";
+            objSQLStatement.ZZLiveBlock = this.ZZLiveBlock;
+            objSQLStatement.Restrict = objEventArgs.Top + 1;
+            objSQLStatement.Process("QID02808B");
+            ZZQLite objQLite = objSQLStatement.oZZQLite;
+            objQLite.AddXWhereClause("", objEventArgs.Data["T1"], objEventArgs.Data["V1"]);
+            objQLite.AddXWhereClause("", objEventArgs.Data["T2"], objEventArgs.Data["V2"]);
+            objQLite.AddXWhereClause("", objEventArgs.Data["T3"], objEventArgs.Data["V3"]);
+            objQLite.Make();
+            QueryRows objQueryRows = new QueryRows(Trans);
+            objQueryRows.CommandText = objQLite.SQLStatement;
+            objQueryRows.Top = objEventArgs.Top + 1;
+            objQueryRows.Open();
+            Wxf objWxf = new Wxf();
+            objWxf.XDeclareStart();
+            foreach (AttributeMapping objMapping in objQLite.AttributeMappings)
             {
-               AttributeMapping YDict = ay;
-               ArrWxf.XDeclare(YDict);
+               objWxf.XDeclare(objMapping);
             }
-            ArrWxf.XDeclareFinal();
-            ZZCOLUMN SSZZCol = new ZZCOLUMN();
-            SSZZCol.Trans = Trans;
-            string PKDict = "";
-            for (;!DataOrigin.EOF; ArrWxf.PK_DATA = PKDict, ArrWxf.Update(), DataOrigin.MoveNext())
+            objWxf.XDeclareFinal();
+            ZZCOLUMN objColumn = new ZZCOLUMN();
+            objColumn.Trans = Trans;
+            string cPK_DATA = "";
+            for (;!objQueryRows.EOF; objWxf.PK_DATA = cPK_DATA, objWxf.Update(), objQueryRows.MoveNext())
             {
-                PKDict = "";
-				ArrWxf.AddNew();
-				int LStrct = 0;
-				foreach (AttributeMapping uuDict in LDict.AttributeMappings)
+                cPK_DATA = "";
+				objWxf.AddNew();
+				int iColumn = 0;
+				foreach (AttributeMapping objMapping in objQLite.AttributeMappings)
 				{
-					AttributeMapping YDict = uuDict;
-					Object obj  = DataOrigin[LStrct];
-					ArrWxf[YDict.Name] = obj; 
-					SSZZCol.getDefault(YDict.TableName, YDict.ColumnName);
-					if (SSZZCol.PK_COLUMN_BIT)
+					Object objValue = objQueryRows[iColumn];
+					objWxf[objMapping.Name] = objValue; 
+					objColumn.getDefault(objMapping.TableName, objMapping.ColumnName);
+					if (objColumn.PK_COLUMN_BIT)
 					{
-						if (PKDict != "")
+						if (cPK_DATA != "")
 						{
-							PKDict += "|"; 
+							cPK_DATA += "|"; 
 						}
-						PKDict += ZZGeneral.Base64Encoder(YDict.ColumnName + "=" + obj); 
+						cPK_DATA += ZZGeneral.Base64Encoder(objMapping.ColumnName + "=" + objValue); 
 					}
-					LStrct++;
+					iColumn++;
 				}
             }
-            DataOrigin.Close();
-            _Entity.Wxf = ArrWxf;
+            objQueryRows.Close();
+            _Entity.Wxf = objWxf;
 
             return _Entity;
         }
