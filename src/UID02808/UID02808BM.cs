@@ -605,21 +605,21 @@ ZZTrace.Debug (ZFILE_NAME, "PARTBLM" + objEntityContainer.Count);
                     case "LOOKUP":
                         ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_COLUMN_NAME...[" + objEventArgs.Data["LOOKUP_COLUMN_NAME"]);
                         ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_DATA...[" + objEventArgs.Data["LOOKUP_DATA"]);
-                        string tx = objEventArgs.Data["LOOKUP_COLUMN_NAME"];
-                        string tv = objEventArgs.Data["LOOKUP_DATA"];
-                        tx += ";";
-                        string[] tt = tx.Split(';');
+                        string cColumnNames = objEventArgs.Data["LOOKUP_COLUMN_NAME"];
+                        string cLookupData = objEventArgs.Data["LOOKUP_DATA"];
+                        cColumnNames += ";";
+                        string[] aColumnNames = cColumnNames.Split(';');
 
-                        for (int i = 0; i < tt.Length; i++)
+                        for (int i = 0; i < aColumnNames.Length; i++)
                         {
-                            string tn = tt[i];
+                            string cColumnName = aColumnNames[i];
                             if (objEventArgs.Data.Count > 1)
                             {
                                 Condition objCondition1 = objCondition.NewCondition();
-                                objCondition1.Expression(tn, tv);
+                                objCondition1.Expression(cColumnName, cLookupData);
                             }
                             else
-                                objCondition.Expression(tn, tv);
+                                objCondition.Expression(cColumnName, cLookupData);
                     }
 
                     objRetrieve.OrderBy("PO_DT", orderByAsc);
