@@ -331,16 +331,16 @@ namespace Ixlelin.UserPanel
             
             this.objCondition.Equals("PO_NO", _Entity.PO_NO);
             
-            EntityObject _objeParent = this.Trans.RetrieveEntity(_objRetrieveParent);
+            EntityObject _objParent = this.Trans.RetrieveEntity(_objRetrieveParent);
            
-            if (_objeParent != null)
+            if (_objParent != null)
             {
-                PORHDTMEntity _PARTBLMEntity = (PORHDTMEntity)_objeParent;
+                PORHDTMEntity _PORHDTMEntity = (PORHDTMEntity)_objParent;
                 
                 ZZStatusCheck _objStatusCheck = new ZZStatusCheck();
                 _objStatusCheck.Trans = this.Trans;
-                if (!_objStatusCheck.Validate("ODTP_CODE_DT", _PARTBLMEntity.ODTP_STATUS, _Entity.ATVT_CODE))
-                    throw new LogisticException("ODTP_STATUS", _objStatusCheck.Caption, _PARTBLMEntity.ODTP_STATUS);
+                if (!_objStatusCheck.Validate("ODTP_CODE_DT", _PORHDTMEntity.ODTP_STATUS, _Entity.ATVT_CODE))
+                    throw new LogisticException("ODTP_STATUS", _objStatusCheck.Caption, _PORHDTMEntity.ODTP_STATUS);
             }
 
             return _Entity;
@@ -1210,11 +1210,11 @@ ZZTrace.Debug(ZFILE_NAME, "PARTBLM" + objEntityContainer.Count);
 
             this.objCondition.Equals("PO_NO", _Entity.PO_NO);
 
-            EntityObject _objeParent = this.Trans.RetrieveEntity(_objRetrieve);
+            EntityObject _objParent = this.Trans.RetrieveEntity(_objRetrieve);
 
-            if (_objeParent != null)
+            if (_objParent != null)
             {
-                PORHDTMEntity _PORHDTMEntity = (PORHDTMEntity)_objeParent;
+                PORHDTMEntity _PORHDTMEntity = (PORHDTMEntity)_objParent;
 
                 ZZStatusCheck _objStatusCheck = new ZZStatusCheck();
                 _objStatusCheck.Trans = this.Trans;
