@@ -1038,11 +1038,11 @@ ZZTrace.Debug (ZFILE_NAME, "PARTBLM" + objEntityContainer.Count);
                 return _Entity;
             }
 
-                PORDTLMEntity productEntity = (PORDTLMEntity) oPO_DT;
-                if (productEntity.Verified)
+                PORDTLMEntity oPORDTLM = (PORDTLMEntity) oPO_DT;
+                if (oPORDTLM.Verified)
                 {
-                    productEntity.ZCHG_DATE = DateTime.Now;
-                    productEntity.ZCHG_USER = ZZLOGON_ID;
+                    oPORDTLM.ZCHG_DATE = DateTime.Now;
+                    oPORDTLM.ZCHG_USER = ZZLOGON_ID;
                     if (_Entity.PU_UOM_CODE == "")
                     {
                         _Entity.PU_UOM_CODE = _Entity.UOM_CODE;
@@ -1054,28 +1054,28 @@ ZZTrace.Debug (ZFILE_NAME, "PARTBLM" + objEntityContainer.Count);
                     }
                     _Entity.PO_REQ_QTY = _Entity.UOM_XCHG * _Entity.PU_REQ_QTY;
                     _Entity.PO_UNIT_PRICE = _Entity.UOM_XCHG * _Entity.PU_UNIT_PRICE;
-                    productEntity.PO_BAL_QTY = _Entity.PO_REQ_QTY - productEntity.PO_REC_QTY;
-                    if (productEntity.PO_BAL_QTY < 0)
+                    oPORDTLM.PO_BAL_QTY = _Entity.PO_REQ_QTY - oPORDTLM.PO_REC_QTY;
+                    if (oPORDTLM.PO_BAL_QTY < 0)
                     {
                         throw new LogisticException
                             ("PU_REQ_QTY", "INVALID", _Entity.ITEM_NO);
                     }
-                    productEntity.PO_NO = _Entity.PO_NO;
-                    productEntity.PO_DT = _Entity.PO_DT;
-                    productEntity.ITEM_NO = _Entity.ITEM_NO;
-                    productEntity.UOM_CODE = _Entity.UOM_CODE;
-                    productEntity.PU_REQ_QTY = _Entity.PU_REQ_QTY;
-                    productEntity.PO_REQ_QTY = _Entity.PO_REQ_QTY;
-                    productEntity.UOM_XCHG = _Entity.UOM_XCHG;
-                    productEntity.PU_UNIT_PRICE = _Entity.PU_UNIT_PRICE;
-                    productEntity.PO_UNIT_PRICE = _Entity.PO_UNIT_PRICE;
-                    productEntity.PU_UOM_CODE = _Entity.PU_UOM_CODE;
-                    productEntity.PO_REQ_DATE = _Entity.PO_REQ_DATE;
-                    productEntity.TRANS_UDFX3 = _Entity.TRANS_UDFX3;
-                    productEntity.TRANS_UDFX4 = _Entity.TRANS_UDFX4;
-                    productEntity.PO_DT_RMKS = _Entity.PO_DT_RMKS;
+                    oPORDTLM.PO_NO = _Entity.PO_NO;
+                    oPORDTLM.PO_DT = _Entity.PO_DT;
+                    oPORDTLM.ITEM_NO = _Entity.ITEM_NO;
+                    oPORDTLM.UOM_CODE = _Entity.UOM_CODE;
+                    oPORDTLM.PU_REQ_QTY = _Entity.PU_REQ_QTY;
+                    oPORDTLM.PO_REQ_QTY = _Entity.PO_REQ_QTY;
+                    oPORDTLM.UOM_XCHG = _Entity.UOM_XCHG;
+                    oPORDTLM.PU_UNIT_PRICE = _Entity.PU_UNIT_PRICE;
+                    oPORDTLM.PO_UNIT_PRICE = _Entity.PO_UNIT_PRICE;
+                    oPORDTLM.PU_UOM_CODE = _Entity.PU_UOM_CODE;
+                    oPORDTLM.PO_REQ_DATE = _Entity.PO_REQ_DATE;
+                    oPORDTLM.TRANS_UDFX3 = _Entity.TRANS_UDFX3;
+                    oPORDTLM.TRANS_UDFX4 = _Entity.TRANS_UDFX4;
+                    oPORDTLM.PO_DT_RMKS = _Entity.PO_DT_RMKS;
 
-                    Trans.SaveChanges((EntityObject)productEntity);
+                    Trans.SaveChanges(oPORDTLM);
 
 ZZTrace.Debug (ZFILE_NAME, "_Entity.PO_NO=" + _Entity.PO_NO);
                     if (!Util.IsNullOrEmpty(_Entity.PO_NO))
@@ -1166,17 +1166,17 @@ ZZTrace.Debug(ZFILE_NAME, "PARTBLM" + objEntityContainer.Count);
                         }
                     }
 
-                    _Entity.UZADD_DATE      = _Convert.ToDateTimeString (productEntity.ZADD_DATE);
-                    _Entity.UZADD_USER      = productEntity.ZADD_USER;
-                    _Entity.UZCHG_DATE      = _Convert.ToDateTimeString (productEntity.ZCHG_DATE);
-                    _Entity.UZCHG_USER      = productEntity.ZCHG_USER;
+                    _Entity.UZADD_DATE      = _Convert.ToDateTimeString (oPORDTLM.ZADD_DATE);
+                    _Entity.UZADD_USER      = oPORDTLM.ZADD_USER;
+                    _Entity.UZCHG_DATE      = _Convert.ToDateTimeString (oPORDTLM.ZCHG_DATE);
+                    _Entity.UZCHG_USER      = oPORDTLM.ZCHG_USER;
 
-                    _Entity.USECURITY_CODE1 = productEntity.ZSECURITY_CODE1;
-                    _Entity.USECURITY_CODE2 = productEntity.ZSECURITY_CODE2;
-                    _Entity.USECURITY_CODE3 = productEntity.ZSECURITY_CODE3;
-                    _Entity.USECURITY_CODE4 = productEntity.ZSECURITY_CODE4;
-                    _Entity.USECURITY_CODE5 = productEntity.ZSECURITY_CODE5;
-                    _Entity.USECURITY_CODE6 = productEntity.ZSECURITY_CODE6;
+                    _Entity.USECURITY_CODE1 = oPORDTLM.ZSECURITY_CODE1;
+                    _Entity.USECURITY_CODE2 = oPORDTLM.ZSECURITY_CODE2;
+                    _Entity.USECURITY_CODE3 = oPORDTLM.ZSECURITY_CODE3;
+                    _Entity.USECURITY_CODE4 = oPORDTLM.ZSECURITY_CODE4;
+                    _Entity.USECURITY_CODE5 = oPORDTLM.ZSECURITY_CODE5;
+                    _Entity.USECURITY_CODE6 = oPORDTLM.ZSECURITY_CODE6;
                     _Entity.DATA_STATUS_CODE = "Verified";
                 }
                 else
