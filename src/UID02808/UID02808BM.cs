@@ -1250,7 +1250,7 @@ ZZTrace.Debug(ZFILE_NAME, "PARTBLM" + objEntityContainer.Count);
             return _Entity;
         }
 
-        public UID02808BE UserDefine(XEventArgs cMethod, UID02808BE _Entity)
+        public UID02808BE UserDefine(XEventArgs objEventArgs, UID02808BE _Entity)
         {
             return _Entity;
         }
