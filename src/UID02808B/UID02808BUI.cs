@@ -266,7 +266,6 @@ oObject.PO_NO = _UID02808BV.ZZPanels["UID02808A", "XPO_NO"];
             _UID02808BV.OnInit(objHttpContext);
 
             this.DbName = _UID02808BV.DbName;
-            this.DbName = _UID02808BV.DbName;
             this.ZZEventArgs = _UID02808BV.ZZEventArgs;
             this.ZZVIEW_STATUS_CODE = _UID02808BV.ZZVIEW_STATUS_CODE;
             _UID02808BM.ZZLOGON_ID = _UID02808BV.ZZLOGON_ID;
