@@ -253,8 +253,8 @@ namespace Ixlelin.UserPanel
             _WebOption.STATUS_CODE                              = "VIEW";
             _WebOption.VIEW_STATUS_CODE                         = "VIEW";
 
-            bool _permission                                    = objZZSetting.getBoolean("ZZLOOKUP_ANY_COLUMN","YES");
-            if(_permission)
+            bool _lookupAnyColumn                               = objZZSetting.getBoolean("ZZLOOKUP_ANY_COLUMN","YES");
+            if(_lookupAnyColumn)
             {
                 _WebOption.Add("ZZLOOKUP_ANY_COLUMN"            ,_Captions.Caption(UID_CODE,"lbl_ZZLOOKUP_ANY_COLUMN"));
                 _WebOption.STATUS_CODE                          = "HIDDEN";
