@@ -845,7 +845,6 @@ namespace Ixlelin.UserPanel
 			#endregion All transactions authorized ... 
 
 
-            string _label_id                                        = _Captions.Caption(UID_CODE,"lbl_XUID_CODE");
 
             objXDepend.Process();
             oXForm.AddXDepend(objXDepend.Depends);
