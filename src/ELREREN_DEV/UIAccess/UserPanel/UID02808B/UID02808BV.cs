@@ -857,7 +857,7 @@ namespace Ixlelin.UserPanel
             _WebCellsPanel.ZZMUKI_EDITION                       = IXLELIN_EDITION;
             _WebCellsPanel.Name                                 = "Wxf";
             _WebCellsPanel.UID_CODE                             = UID_CODE;
-            _WebCellsPanel.USQL_CODE                            = ("QID02808B");
+            _WebCellsPanel.USQL_CODE                            = "QID02808B";
             _WebCellsPanel.STATUS_CODE                          = "VIEW";
             _WebCellsPanel.IsRender                             = true;
             _WebCellsPanel.DbName                               = DbName;
