@@ -881,13 +881,13 @@ namespace Ixlelin.UserPanel
             objWebPanels.setValue(UID_CODE, "view_status", _WebCellsPanel.VIEW_STATUS);
             objWebPanels[UID_CODE, "stage"] = ZZVIEW_STAGEU_CODE;
 
-                dbToolbar loWebBTNS = new dbToolbar();
-                loWebBTNS.BTNS_CODE = "BASIC_POST;";
-                loWebBTNS.UID_CODE = UID_CODE;
-                loWebBTNS.Trans = Trans;
-                loWebBTNS.DATA_STATUS_CODE = _UID02808BEntity.DATA_STATUS_CODE;
-                loWebBTNS.Process();
-                objWebBTNS = loWebBTNS.XWebBTNS;
+                dbToolbar loToolbar = new dbToolbar();
+                loToolbar.BTNS_CODE = "BASIC_POST;";
+                loToolbar.UID_CODE = UID_CODE;
+                loToolbar.Trans = Trans;
+                loToolbar.DATA_STATUS_CODE = _UID02808BEntity.DATA_STATUS_CODE;
+                loToolbar.Process();
+                objWebBTNS = loToolbar.XWebBTNS;
 
             ZZBTNS objZZBTNS_FUNS                               = new ZZBTNS();
             objZZBTNS_FUNS.BTNS_CODE                            = "UID02808B_FUNS;Basic_VFS";
