@@ -48,7 +48,7 @@ namespace Ixlelin.UserPanel
         private WebHideBox objDATA_VFS_UXDIR_CODE                   = new WebHideBox();
 
         private WebCaption objPORDTLM_XUID_CODE                     = new WebCaption();
-        private List<AComponent> _ZZCDFElect				        = new List<AComponent>();
+        private List<AComponent> _ZZCDFControls				        = new List<AComponent>();
 
         public List<LogisticException> Exceptions           = new List<LogisticException>();
         private string _ATVT_CODE                           = "";
@@ -730,43 +730,43 @@ namespace Ixlelin.UserPanel
             {
                 if(VContext.getValue("CDF_TP_CODE") == "D")
                 {
-                    _ZZCDFElect.Add(new WebDateBox());
+                    _ZZCDFControls.Add(new WebDateBox());
                 }
                 else if(VContext.getValue("CDF_TP_CODE") == "L")
                 {
-                    _ZZCDFElect.Add(new WebCheckBox());
+                    _ZZCDFControls.Add(new WebCheckBox());
                 }
                 else if(VContext.getValue("CDF_TP_CODE") == "N")
                 {
-                    _ZZCDFElect.Add(new WebFloatBox());
+                    _ZZCDFControls.Add(new WebFloatBox());
                 }
                 else
                 {
-                    _ZZCDFElect.Add(new WebTextBox());
+                    _ZZCDFControls.Add(new WebTextBox());
                 }
 
-                _ZZCDFElect[_ZZCDFElect.Count - 1].Name         = "Txt_CDF_" + VContext.getValue("CDF_CODE");
-                _ZZCDFElect[_ZZCDFElect.Count - 1].Length       = VContext.getInteger("CDF_LENGTH");
-                _ZZCDFElect[_ZZCDFElect.Count - 1].Height       = 1;
-                _ZZCDFElect[_ZZCDFElect.Count - 1].Decimal_Point= VContext.getInteger("DECIMAL_POINT");
-                _ZZCDFElect[_ZZCDFElect.Count - 1].STATUS_CODE  = VContext.getValue("STATUS_CODE");
-                _ZZCDFElect[_ZZCDFElect.Count - 1].Compulsory   = !VContext.getBoolean("COLUMN_NULLABLE");
+                _ZZCDFControls[_ZZCDFControls.Count - 1].Name         = "Txt_CDF_" + VContext.getValue("CDF_CODE");
+                _ZZCDFControls[_ZZCDFControls.Count - 1].Length       = VContext.getInteger("CDF_LENGTH");
+                _ZZCDFControls[_ZZCDFControls.Count - 1].Height       = 1;
+                _ZZCDFControls[_ZZCDFControls.Count - 1].Decimal_Point= VContext.getInteger("DECIMAL_POINT");
+                _ZZCDFControls[_ZZCDFControls.Count - 1].STATUS_CODE  = VContext.getValue("STATUS_CODE");
+                _ZZCDFControls[_ZZCDFControls.Count - 1].Compulsory   = !VContext.getBoolean("COLUMN_NULLABLE");
                 if(VContext.getValue("LABEL_ID") != "")
                 {
-                    _ZZCDFElect[_ZZCDFElect.Count - 1].Caption   = _Captions.Caption(UID_CODE,VContext.getValue("LABEL_ID"));
+                    _ZZCDFControls[_ZZCDFControls.Count - 1].Caption   = _Captions.Caption(UID_CODE,VContext.getValue("LABEL_ID"));
                 }
                 else
                 {
-                    _ZZCDFElect[_ZZCDFElect.Count - 1].Caption   = VContext.getValue("CDF_NAME01");
+                    _ZZCDFControls[_ZZCDFControls.Count - 1].Caption   = VContext.getValue("CDF_NAME01");
                 }
-                _ZZCDFElect[_ZZCDFElect.Count - 1].COLSPAN      = 1;
-                _ZZCDFElect[_ZZCDFElect.Count - 1].ROWSPAN      = 1;
-                _ZZCDFElect[_ZZCDFElect.Count - 1].Index        = VContext.getInteger("ORDINAL");
-                _ZZCDFElect[_ZZCDFElect.Count - 1].NEW_LINE     = true;
-                _ZZCDFElect[_ZZCDFElect.Count - 1].NEW_CELL     = true;
-                _ZZCDFElect[_ZZCDFElect.Count - 1].LINE_REVEAL  = false;
+                _ZZCDFControls[_ZZCDFControls.Count - 1].COLSPAN      = 1;
+                _ZZCDFControls[_ZZCDFControls.Count - 1].ROWSPAN      = 1;
+                _ZZCDFControls[_ZZCDFControls.Count - 1].Index        = VContext.getInteger("ORDINAL");
+                _ZZCDFControls[_ZZCDFControls.Count - 1].NEW_LINE     = true;
+                _ZZCDFControls[_ZZCDFControls.Count - 1].NEW_CELL     = true;
+                _ZZCDFControls[_ZZCDFControls.Count - 1].LINE_REVEAL  = false;
 
-                oXForm.AddObject(_ZZCDFElect[_ZZCDFElect.Count - 1]);
+                oXForm.AddObject(_ZZCDFControls[_ZZCDFControls.Count - 1]);
             }
                     
 
