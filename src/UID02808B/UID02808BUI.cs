@@ -19,7 +19,7 @@ namespace Ixlelin.UserPanel
         private UID02808BM _UID02808BM = new UID02808BM();
         private WebLookup objWebLookup = new WebLookup();
         private WebOption objWebOption = new WebOption();
-        private WebCellsPanel oWebWxfPanel = new WebCellsPanel();
+        private WebCellsPanel objWebCellsPanel = new WebCellsPanel();
         private ZZCaptions _Captions = new ZZCaptions();
         private UID02808BV _UID02808BV = new UID02808BV();
 
@@ -84,7 +84,7 @@ cLookupColumns = cLookupColumns + ";PORDTLM.PO_DT_RMKS";
                 _UID02808BV.ZZLookup = _UID02808BV.ZZPanels["UID02808B", "lookup"];
                 _UID02808BV.ZZWebOption = _UID02808BV.ZZPanels["UID02808B", "column"];
                 _UID02808BV.ZZEventStage = _UID02808BV.ZZPanels["UID02808B", "stage"];
-                oWebWxfPanel.VIEW_STATUS = _UID02808BV.ZZPanels.getVContexts("UID02808B", "view_status");
+                objWebCellsPanel.VIEW_STATUS = _UID02808BV.ZZPanels.getVContexts("UID02808B", "view_status");
             oObject.PO_NO = _UID02808BV.ZZPanels["UID02808A", "XPO_NO"];
             }
             
